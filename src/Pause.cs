@@ -121,7 +121,7 @@ public class Pause : MonoBehaviour {
 
 	public void ads()
 	{
-		Heyzap.HZInterstitialAd.show();
+		Heyzap.HZInterstitialAd.Show();
 	}
 
 
