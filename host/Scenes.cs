@@ -118,7 +118,7 @@ public static class Scenes
 		Place(Obj("Target1", null, true, "cub"), 100, 0, 2000);
 		Place(Obj("Target2", null, true, "cub"), 110, 0, 2010);
 		Place(Obj("Target3", null, true, "cub"), 2000, 0, 2000);
-		Place(Obj("Turret"), 100, 0, 1000).AddComponent<look_at_camp>().camp = player;
+		Place(Obj("Turret"), 90, 0, 2000).AddComponent<look_at_camp>().camp = player;
 		if (scene == "Scene4d") {
 			Place(Obj("EnemyBase", null, true, "EnemyBase"), 2000, 0, 2500);
 			Place(Obj("Runway", null, true, "Runway"), 0, 0, 3000);

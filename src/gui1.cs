@@ -289,9 +289,6 @@ public class gui1 : MonoBehaviour {
 		{
 			
 			MComp=true;
-			// dialg is scheduled here and again below when a MissionComplete object exists, so it
-			// may run twice; it is not idempotent.
-			Invoke("dialg",4f);
 			
 			if(GameObject.FindWithTag("MissionComplete")!=null)
 			{

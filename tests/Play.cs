@@ -14,6 +14,8 @@ public abstract class Play
 	protected Play(string scene)
 	{
 		Console.SetOut(output);
+		// The static level of a fresh start of the app.
+		AccelerometerCalibrator.level = Vector3.zero;
 		Host.Start(null);
 		if (scene != null)
 			Do("load " + scene);
