@@ -204,12 +204,13 @@ namespace UnityEngine
 
 		static void Kill(Object target)
 		{
+			if (!target)
+				return;
 			GameObject g = target as GameObject;
 			if (g == null) {
-				if (target is Component && (object)target != null) {
-					target.destroyed = true;
-					((Component)target).gameObject.components.Remove((Component)target);
-				}
+				Component c = (Component)target;
+				c.destroyed = true;
+				c.gameObject.components.Remove(c);
 				return;
 			}
 			Sleep(g);
