@@ -15,10 +15,8 @@ public static class Host
 	public static void Main()
 	{
 		Start("playerprefs.txt");
-		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null)
-			Do(line);
-		PlayerPrefs.Save();
+		while (!Engine.quit)
+			Do(Console.ReadLine() ?? "quit");
 	}
 
 	/// <summary>Starts the game with the preferences kept in prefsFile (none: empty, in memory).</summary>
@@ -60,6 +58,9 @@ public static class Host
 			Engine.quit = true;
 		else if (verb != "")
 			Console.WriteLine("commands: click METHOD [ARG], key escape, wait SECONDS, tilt X Y Z, hit A B, destroy NAME, load SCENE, show, prefs, quit");
+		// The game keeps its preferences when it ends, by the quit command or its own Quit button.
+		if (Engine.quit)
+			PlayerPrefs.Save();
 	}
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

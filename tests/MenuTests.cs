@@ -73,7 +73,6 @@ public class MenuTests : Play
 		Assert.Equal(0.6f, PlayerPrefs.GetFloat("sound"));
 		Assert.Equal(0.9f, Fill("MusicBar"), 3);
 		Do("click soundDecrease", "click MusicDecrease", "quit");
-		PlayerPrefs.Save();
 		Host.Start(file);
 		File.Delete(file);
 		Assert.Equal(0.529f, Fill("SoundBar"), 3);

@@ -83,7 +83,6 @@ public class StoreTests : Play
 		Assert.Equal(4, PlayerPrefs.GetInt("boosts"));
 		Assert.True(Shown("Play") && !Shown("Buy"));
 		Do("quit");
-		PlayerPrefs.Save();
 		Host.Start(file);
 		File.Delete(file);
 		Assert.Equal(1, PlayerPrefs.GetInt("mig25"));
