@@ -112,12 +112,14 @@ public class MyStoreController : MonoBehaviour {
 		}
 			}
 		else{
-				// After Back the jet above is hidden; at the last index i+1 runs past the array,
-				// though Back always leaves i at most length minus two.
+				// After Back the jet above is hidden; the wrapping previous and next can leave i at
+				// the last index, which has none above.
 				panels[i].SetActive(true);
-				panels[i+1].SetActive(false);
 				jets[i].SetActive(true);
+				if(i+1<jets.Length){
+				panels[i+1].SetActive(false);
 				jets[i+1].SetActive(false);
+				}
 			}
 
 	}

@@ -57,6 +57,9 @@ public class StoreTests : Play
 		Assert.Equal(0, Jet());
 		Do("click next", "wait 0.2");
 		Assert.Equal(1, Jet());
+		Do("click btnBack", "click previous", "wait 0.2");
+		Assert.Equal(10, Jet());
+		Assert.DoesNotContain("Exception", Printed());
 	}
 
 	[Fact]
