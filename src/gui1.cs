@@ -410,7 +410,7 @@ public class gui1 : MonoBehaviour {
             }
         }
 
-		// Back key closes the topmost overlay first, then toggles pause.
+		// Back key closes the topmost overlay, or else toggles pause.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(GMissileBundle.activeInHierarchy==true)
@@ -418,7 +418,7 @@ public class gui1 : MonoBehaviour {
 				closeGMissileBundle();
 			}
 
-			if(loadingPanel.activeInHierarchy==true)
+			else if(loadingPanel.activeInHierarchy==true)
 			{
 				Application.LoadLevel("Scene_3Menu");				
 			}
@@ -575,7 +575,7 @@ public class gui1 : MonoBehaviour {
     void Exitmediation()
     {
 		loadbar=true;
-        ShowLoadingBarBeforeScene();
+        StartCoroutine(ShowLoadingBarBeforeScene());
         StartCoroutine(ShowAd("Scene_3Menu", 3));
         StartCoroutine(openScene("Scene_3Menu", 9f));
     }
@@ -618,7 +618,7 @@ public class gui1 : MonoBehaviour {
 		}
 		GameObject.FindGameObjectWithTag("cva").GetComponent<CommandSounds>().MissionComplete();
 		MC.SetActive(true);
-		Invoke("MC_Ads",0.5f);
+		MC_Ads();
 		finalCam.SetActive(false);
 		Time.timeScale=0;
 	}
