@@ -26,7 +26,7 @@ public class MyStoreController : MonoBehaviour {
 	private int i;
 
 
-	private bool chk;
+	private bool swapPending;
 
 	public  Text dollartext;
 
@@ -59,7 +59,7 @@ public class MyStoreController : MonoBehaviour {
 	/// Remembers the last paging direction so Update knows which neighbour to hide: the one below
 	/// after Next, the one above after Back.
 	/// </summary>
-	private bool check=true;
+	private bool pagedNext=true;
 	
 	void Awake(){}
 
@@ -99,7 +99,7 @@ public class MyStoreController : MonoBehaviour {
 			Application.LoadLevel("Scene_3Menu");
 		}
 	// Runs every frame: keeps the current jet visible and hides the one just left.
-	if(check==true)
+	if(pagedNext==true)
 	{
 
 
@@ -126,7 +126,7 @@ public class MyStoreController : MonoBehaviour {
 
 	public void btnNext(){  
 		AudioSource.PlayClipAtPoint (ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
-		check = true;
+		pagedNext = true;
 		// Clamps at the last jet instead of wrapping.
 		if(i+1<jets.Length)
 		{
@@ -141,7 +141,7 @@ public class MyStoreController : MonoBehaviour {
 	public void btnBack(){
 		
 		AudioSource.PlayClipAtPoint (ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
-		check = false;
+		pagedNext = false;
 
 		// Clamps at the first jet instead of wrapping.
 		if(i>0)
@@ -156,8 +156,8 @@ public class MyStoreController : MonoBehaviour {
 
 	public void next()
 	{
-		// chk blocks repeat taps while the delayed swap is pending.
-		if(chk==false ){
+		// swapPending blocks repeat taps while the delayed swap is pending.
+		if(swapPending==false ){
 
 
 
@@ -173,7 +173,7 @@ public class MyStoreController : MonoBehaviour {
 			Invoke("next3", 0.1f);
 				}
 			Invoke("helicheker", 0.1f);
-			chk=true;
+			swapPending=true;
 		}
 	}
 
@@ -187,7 +187,7 @@ public class MyStoreController : MonoBehaviour {
 
 		jets[i].SetActive(true);
 		panels[i].SetActive(true);
-		chk=false;
+		swapPending=false;
 
 
 
@@ -202,7 +202,7 @@ public class MyStoreController : MonoBehaviour {
 			i=0;
 			jets[i].SetActive(true);
 			panels[i].SetActive(true);
-			chk=false;
+			swapPending=false;
 		}
 
 
@@ -210,7 +210,7 @@ public class MyStoreController : MonoBehaviour {
 	public void previous()
 	{
 
-		if(chk==false ){
+		if(swapPending==false ){
 
 		AudioSource.PlayClipAtPoint (ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
 			// At the first jet this wraps to the last.
@@ -219,7 +219,7 @@ public class MyStoreController : MonoBehaviour {
 			else
 				Invoke("previous3", 0.1f);
 			Invoke("helicheker", 0.1f);
-			chk=true;
+			swapPending=true;
 		}
 	}
 	void previous2()
@@ -229,7 +229,7 @@ public class MyStoreController : MonoBehaviour {
 		i=i-1;
 		jets[i].SetActive(true);
 		panels[i].SetActive(true);
-		chk=false;
+		swapPending=false;
 		
 	}
 	void previous3()
@@ -239,7 +239,7 @@ public class MyStoreController : MonoBehaviour {
 		i=jets.Length-1;
 		jets[i].SetActive(true);
 		panels[i].SetActive(true);
-		chk=false;
+		swapPending=false;
 	}
 
 
