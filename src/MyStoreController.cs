@@ -73,7 +73,7 @@ public class MyStoreController : MonoBehaviour {
 		if(PlayerPrefs.GetInt("remove_ads")==0){
 		AdsManager.Instance.ShowBannerAtTop();
 		}
-		Screen.sleepTimeout = (-1);
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The saved index must be within the jets and panels arrays, or the indexing below throws.
 		i=PlayerPrefs.GetInt("helinum",0);
 		jets[i].SetActive(true);
