@@ -36,7 +36,7 @@ public class gui1 : MonoBehaviour {
 	public GameObject PauseMenu;
 	public GameObject gamePlay;
 	public GameObject TopBar;
-	private bool flag;
+	private bool ended;
 
 	public static bool MFail;
 	public static bool MComp;
@@ -55,13 +55,13 @@ public class gui1 : MonoBehaviour {
     public int guidedMissileNum;
 
    public Animator Filler;
-    private float t;
+    private float lastFireTime;
    
    /// <summary>
-   /// chk2 makes the "one target remaining" cue fire at most once per scene.
+   /// oneRemainingCued makes the "one target remaining" cue fire at most once per scene.
    /// </summary>
-   private bool chk,chk2=false;
-   private bool Pchk=false;
+   private bool chk,oneRemainingCued=false;
+   private bool timeStopped=false;
    public GameObject finalCam;
    public GameObject Crshr;
    public GameObject Player;
@@ -81,7 +81,7 @@ public class gui1 : MonoBehaviour {
 	  
 	public GameObject loadingPanel;
 	public Image loading_barImage;
-	private bool MC_ads;
+	private bool completionAdShown;
 	public float waittime=9;
 
 	/// <summary>
@@ -90,17 +90,17 @@ public class gui1 : MonoBehaviour {
 	public static gui1 instance = null;
 	
 	/// <summary>
-	/// MC_ads guards against showing the completion ad twice, since several paths schedule this
-	/// call.
+	/// completionAdShown guards against showing the completion ad twice, since several paths
+	/// schedule this call.
 	/// </summary>
 	void MC_Ads()
 	{
-		if(MC_ads==false)
+		if(completionAdShown==false)
 		{
 		AdsManager.Instance.ShowUnityAdmobApplovin();
 			
 		}
-		MC_ads=true;
+		completionAdShown=true;
 	}
 
 	void Awake()
@@ -139,7 +139,7 @@ public class gui1 : MonoBehaviour {
 		MComp=false;
 		MFail =false;
 		p=false;
-		t=Time.time;
+		lastFireTime=Time.time;
 
 		
 		// Throws if no object tagged "guided" exists or it has no WeaponLauncher.
@@ -210,12 +210,12 @@ public class gui1 : MonoBehaviour {
            
        }
 
-       if((Application.loadedLevelName=="Scene_5" || Application.loadedLevelName=="Scene4") && chk2==false)
+       if((Application.loadedLevelName=="Scene_5" || Application.loadedLevelName=="Scene4") && oneRemainingCued==false)
        {
          if(GameObject.FindGameObjectsWithTag("EnemyJet").Length==1)
         {
             Invoke("OneRemaining",2.1f);
-           chk2=true;
+           oneRemainingCued=true;
        }
        }
 
@@ -223,9 +223,9 @@ public class gui1 : MonoBehaviour {
        // base gone.
        if(Application.loadedLevelName=="Scene4d" && JetController.Landed && Player.GetComponent<JetController>().sp<10)
        {
-           // flag makes completion or failure latch once; the open popups block it so it cannot
+           // ended makes completion or failure latch once; the open popups block it so it cannot
            // trigger under a purchase or fail screen.
-           if(GameObject.FindGameObjectWithTag("EnemyBase")==null && MF.activeInHierarchy==false && flag==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false)
+           if(GameObject.FindGameObjectWithTag("EnemyBase")==null && MF.activeInHierarchy==false && ended==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false)
            {
 			   MComp=true;
 			   if(GameObject.FindWithTag("MissionComplete")!=null)
@@ -240,7 +240,7 @@ public class gui1 : MonoBehaviour {
 				
 			   }
 			   // Inside this branch the scene is always Scene4d, so only that case below can run.
-			   flag=true;
+			   ended=true;
 
                if (Application.loadedLevelName == "Scene1d")
                {
@@ -285,7 +285,7 @@ public class gui1 : MonoBehaviour {
 
            }
        }
-       else if(GameObject.FindGameObjectWithTag("EnemyJet")==null && MF.activeInHierarchy==false && flag==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false)
+       else if(GameObject.FindGameObjectWithTag("EnemyJet")==null && MF.activeInHierarchy==false && ended==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false)
 		{
 			
 			MComp=true;
@@ -299,7 +299,7 @@ public class gui1 : MonoBehaviour {
 				MC.SetActive(true);
 				Invoke("MC_Ads",0.5f);
 			}
-			flag=true;
+			ended=true;
 
 			if (Application.loadedLevelName == "Scene_1")
 			{
@@ -360,11 +360,11 @@ public class gui1 : MonoBehaviour {
 		// completion already latched or the game is paused.
 		if(gameObject.GetComponent<Timer>().RemainingTime <=0 || MFail || GameObject.FindGameObjectWithTag ("Player") ==null)
 		{ 
-			if(MC.activeInHierarchy==false && flag==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false && p==false)
+			if(MC.activeInHierarchy==false && ended==false && MissileBundle.activeInHierarchy==false && GMissileBundle.activeInHierarchy==false && p==false)
 			{
 				MFail=true;
 				Invoke("MFsound",1);
-				flag=true;
+				ended=true;
 			}
 		}
 		
@@ -427,10 +427,10 @@ public class gui1 : MonoBehaviour {
 				print("close22");
 				gameObject.GetComponent<FireController1>().closeMissileBundle();
 			}
-			else if(p==true && Pchk==true)
+			else if(p==true && timeStopped==true)
 			{
 				unpause();
-				Pchk = false;
+				timeStopped = false;
 			}
 			else if(p==false)
 			{
@@ -583,7 +583,7 @@ public class gui1 : MonoBehaviour {
     void timeStop()
     {
         Time.timeScale = 0;
-        Pchk = true;
+        timeStopped = true;
     }
 
 	public void unpause()
@@ -650,7 +650,7 @@ public class gui1 : MonoBehaviour {
 	public void FireGMissile()
 	{
 		// Enforces a 1.5 s cooldown between fire presses, in scaled time.
-		if(Time.time > t + 1.5f)
+		if(Time.time > lastFireTime + 1.5f)
         {
             if (GuidedMissile.Ammo > 0)
             {
@@ -681,7 +681,7 @@ public class gui1 : MonoBehaviour {
 
            
 
-			t = Time.time;
+			lastFireTime = Time.time;
 		}
 	}
 
