@@ -11,7 +11,7 @@ public class MyMainMenuController : MonoBehaviour
 {
 
     public GameObject quitdialog,Setting,helpImg,Menu;
-    bool Quit;
+    bool quitOpen;
     public Button soundButton;
 
     public Sprite S_on;
@@ -64,7 +64,7 @@ public class MyMainMenuController : MonoBehaviour
 
     void Start()
     {
-        Quit = false;
+        quitOpen = false;
         // Repeats the Awake setup of the music bar and music volume.
         musicBar.fillAmount = PlayerPrefs.GetFloat("music") * 3;
         soundObject.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music");
@@ -86,10 +86,10 @@ public class MyMainMenuController : MonoBehaviour
             }
             else
             {
-                // Quit mirrors the dialog's visibility, so Dissmissquit must reset it or the next
-                // back press would hide an already hidden dialog.
-                Quit = !Quit;
-                if (Quit)
+                // quitOpen mirrors the dialog's visibility, so Dissmissquit must reset it or the
+                // next back press would hide an already hidden dialog.
+                quitOpen = !quitOpen;
+                if (quitOpen)
                 {
                     quitdialog.SetActive(true);
                 }
@@ -130,7 +130,7 @@ public class MyMainMenuController : MonoBehaviour
     public void Dissmissquit()  //Dismiss the Exit App Game Over Pannel
     {
         AudioSource.PlayClipAtPoint(click, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
-        Quit = false;
+        quitOpen = false;
         quitdialog.SetActive(false);
 
     }
